@@ -32,6 +32,42 @@ namespace FWNCVIEWLib {
 
         [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
         extern void IFwStartCommand.SetValue([In, MarshalAs(UnmanagedType.Struct)] ref object pValue, [In] int Status, [In] int LoopId);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_SetValue(IFwSetValue_SetValueEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_SetValue(IFwSetValue_SetValueEventHandler value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_SetValue(IFwSetValue_SetValueEventHandler_2 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_SetValue(IFwSetValue_SetValueEventHandler_2 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_SetValue(IFwSetValue_SetValueEventHandler_3 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_SetValue(IFwSetValue_SetValueEventHandler_3 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_SetValue(IFwSetValue_SetValueEventHandler_4 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_SetValue(IFwSetValue_SetValueEventHandler_4 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_SetValue(IFwSetValue_SetValueEventHandler_5 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_SetValue(IFwSetValue_SetValueEventHandler_5 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void add_SetValue(IFwSetValue_SetValueEventHandler_6 value);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_SetValue(IFwSetValue_SetValueEventHandler_6 value);
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("AB19FEBB-B0D8-4B92-8DE7-DAA73DF578EE")]
@@ -42,6 +78,63 @@ namespace FWNCVIEWLib {
 
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall), SpecialName]
         void let_HeaderFont([In, MarshalAs(UnmanagedType.Interface)] [ComAliasName("stdole.IFontDisp")] stdole.IFontDisp ppFont);
+    }
+
+    [ComImport, Guid("03B92A6D-AB87-41DC-BED8-A4F65E2526FF"), CoClass(typeof(FwPartProgramClass))]
+    public interface FwPartProgram : IFwPartProgram2, _IFwPartProgramEvents_Event
+    {
+    }
+
+    [ComImport, Guid("07E95BE7-64A9-4B68-A51F-1F6E26E5983B"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    public interface _IFwPartProgramEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_IFwPartProgramEvents), typeof(_IFwPartProgramEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface _IFwPartProgramEvents_Event
+    {
+    }
+
+    [ComEventInterface(typeof(IFwSetValue1), typeof(IFwSetValue1_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface IFwSetValue1_Event
+    {
+        void add_SetValue(IFwSetValue_SetValueEventHandler value);
+        void remove_SetValue(IFwSetValue_SetValueEventHandler value);
+    }
+
+    [ComEventInterface(typeof(IFwSetValue2), typeof(IFwSetValue2_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface IFwSetValue2_Event
+    {
+        void add_SetValue(IFwSetValue_SetValueEventHandler_2 value);
+        void remove_SetValue(IFwSetValue_SetValueEventHandler_2 value);
+    }
+
+    [ComEventInterface(typeof(IFwSetValue3), typeof(IFwSetValue3_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface IFwSetValue3_Event
+    {
+        void add_SetValue(IFwSetValue_SetValueEventHandler_3 value);
+        void remove_SetValue(IFwSetValue_SetValueEventHandler_3 value);
+    }
+
+    [ComEventInterface(typeof(IFwSetValue4), typeof(IFwSetValue4_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface IFwSetValue4_Event
+    {
+        void add_SetValue(IFwSetValue_SetValueEventHandler_4 value);
+        void remove_SetValue(IFwSetValue_SetValueEventHandler_4 value);
+    }
+
+    [ComEventInterface(typeof(IFwSetValue5), typeof(IFwSetValue5_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface IFwSetValue5_Event
+    {
+        void add_SetValue(IFwSetValue_SetValueEventHandler_5 value);
+        void remove_SetValue(IFwSetValue_SetValueEventHandler_5 value);
+    }
+
+    [ComEventInterface(typeof(IFwSetValue6), typeof(IFwSetValue6_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface IFwSetValue6_Event
+    {
+        void add_SetValue(IFwSetValue_SetValueEventHandler_6 value);
+        void remove_SetValue(IFwSetValue_SetValueEventHandler_6 value);
     }
 
     // --- Sink Helpers and Event Providers ---
@@ -81,6 +174,23 @@ namespace FWNCVIEWLib {
         {
             Finalize();
             GC.SuppressFinalize(this);
+        }
+
+        public void Finalize()
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null) return;
+                int count = m_aEventSinkHelpers.Count;
+                for (int i=0; i<count; i++)
+                {
+                    _IFwPartProgramEvents_SinkHelper val = (_IFwPartProgramEvents_SinkHelper) m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(val.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
         }
     }
 
@@ -166,6 +276,23 @@ namespace FWNCVIEWLib {
             Finalize();
             GC.SuppressFinalize(this);
         }
+
+        public void Finalize()
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null) return;
+                int count = m_aEventSinkHelpers.Count;
+                for (int i=0; i<count; i++)
+                {
+                    IFwSetValue4_SinkHelper val = (IFwSetValue4_SinkHelper) m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(val.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
     }
 
     [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
@@ -249,6 +376,23 @@ namespace FWNCVIEWLib {
         {
             Finalize();
             GC.SuppressFinalize(this);
+        }
+
+        public void Finalize()
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null) return;
+                int count = m_aEventSinkHelpers.Count;
+                for (int i=0; i<count; i++)
+                {
+                    IFwSetValue5_SinkHelper val = (IFwSetValue5_SinkHelper) m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(val.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
         }
     }
 
@@ -334,6 +478,23 @@ namespace FWNCVIEWLib {
             Finalize();
             GC.SuppressFinalize(this);
         }
+
+        public void Finalize()
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null) return;
+                int count = m_aEventSinkHelpers.Count;
+                for (int i=0; i<count; i++)
+                {
+                    IFwSetValue6_SinkHelper val = (IFwSetValue6_SinkHelper) m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(val.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
     }
 
     [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
@@ -417,6 +578,23 @@ namespace FWNCVIEWLib {
         {
             Finalize();
             GC.SuppressFinalize(this);
+        }
+
+        public void Finalize()
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null) return;
+                int count = m_aEventSinkHelpers.Count;
+                for (int i=0; i<count; i++)
+                {
+                    IFwSetValue1_SinkHelper val = (IFwSetValue1_SinkHelper) m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(val.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
         }
     }
 
@@ -502,6 +680,23 @@ namespace FWNCVIEWLib {
             Finalize();
             GC.SuppressFinalize(this);
         }
+
+        public void Finalize()
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null) return;
+                int count = m_aEventSinkHelpers.Count;
+                for (int i=0; i<count; i++)
+                {
+                    IFwSetValue2_SinkHelper val = (IFwSetValue2_SinkHelper) m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(val.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
     }
 
     [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
@@ -585,6 +780,23 @@ namespace FWNCVIEWLib {
         {
             Finalize();
             GC.SuppressFinalize(this);
+        }
+
+        public void Finalize()
+        {
+            lock(this)
+            {
+                if (m_ConnectionPoint == null) return;
+                int count = m_aEventSinkHelpers.Count;
+                for (int i=0; i<count; i++)
+                {
+                    IFwSetValue3_SinkHelper val = (IFwSetValue3_SinkHelper) m_aEventSinkHelpers[i];
+                    m_ConnectionPoint.Unadvise(val.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
         }
     }
 }
