@@ -47,8 +47,9 @@ namespace FwNcView
         {
             ConnectionPoint point;
             if (!Points.TryGetValue(output.GUID, out point)) return;
+            var setValue = output.GetMethod("SetValue");
             foreach (object sink in new List<object>(point.Sinks.Values))
-                output.GetMethod("SetValue").Invoke(sink, new object[] { value, status, loopId });
+                setValue.Invoke(sink, new object[] { value, status, loopId });
         }
     }
 

@@ -17,11 +17,13 @@ public class ViewTests
     }
 
     // As the CLR does on Windows: the provider named by the _Event interface's attribute, over the control.
-    T Provider<T>()
+    object Provider(Type events)
     {
-        var attribute = (ComEventInterfaceAttribute) typeof(T).GetCustomAttributes(typeof(ComEventInterfaceAttribute), false)[0];
-        return (T) Activator.CreateInstance(attribute.EventProvider, control);
+        var attribute = (ComEventInterfaceAttribute) events.GetCustomAttributes(typeof(ComEventInterfaceAttribute), false)[0];
+        return Activator.CreateInstance(attribute.EventProvider, control);
     }
+
+    T Provider<T>() { return (T) Provider(typeof(T)); }
 
     IFwSetValue_SetValueEventHandler_2 Listener(string name)
     {
@@ -91,10 +93,8 @@ public class ViewTests
     [InlineData(typeof(IFwSetValue6_Event), typeof(IFwSetValue6))]
     public void EachOutputListensOnThePointOfItsOwnIid(Type events, Type output)
     {
-        var attribute = (ComEventInterfaceAttribute) events.GetCustomAttributes(typeof(ComEventInterfaceAttribute), false)[0];
-        object provider = Activator.CreateInstance(attribute.EventProvider, control);
         var add = events.GetMethod("add_SetValue");
-        add.Invoke(provider, new object[] { Delegate.CreateDelegate(add.GetParameters()[0].ParameterType, this, "Receive") });
+        add.Invoke(Provider(events), new object[] { Delegate.CreateDelegate(add.GetParameters()[0].ParameterType, this, "Receive") });
         control.SendOut(output, "v", 5, 6);
         Assert.Equal(new[] { "v 5 6" }, received);
         Assert.Equal(new[] { output.GUID }, control.Points.Keys);
