@@ -21,16 +21,16 @@ namespace FWNCVIEWLib {
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall), SpecialName]
         public virtual extern void let_HeaderFont([In, MarshalAs(UnmanagedType.Interface)] [ComAliasName("stdole.IFontDisp")] stdole.IFontDisp ppFont);
         
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void SetValue([In, MarshalAs(UnmanagedType.Struct)] ref object pValue, [In] int Status, [In] int LoopId);
 
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         extern void IFwSetValue2.SetValue([In, MarshalAs(UnmanagedType.Struct)] ref object pValue, [In] int Status, [In] int LoopId);
 
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         extern void IFwSetValue3.SetValue([In, MarshalAs(UnmanagedType.Struct)] ref object pValue, [In] int Status, [In] int LoopId);
 
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         extern void IFwStartCommand.SetValue([In, MarshalAs(UnmanagedType.Struct)] ref object pValue, [In] int Status, [In] int LoopId);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
