@@ -158,10 +158,8 @@ namespace FWNCVIEWLib {
 
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 231, 91, 233, 7, 169, 100, 104, 75, 165, 31, 31, 110, 38, 229, 152, 59 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -220,10 +218,8 @@ namespace FWNCVIEWLib {
 
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 208, 67, 130, 182, 159, 67, 209, 17, 139, 125, 0, 96, 151, 163, 52, 101 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -321,10 +317,8 @@ namespace FWNCVIEWLib {
 
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 96, 217, 134, 182, 159, 67, 209, 17, 139, 125, 0, 96, 151, 163, 52, 101 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -422,10 +416,8 @@ namespace FWNCVIEWLib {
 
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 240, 110, 139, 182, 159, 67, 209, 17, 139, 125, 0, 96, 151, 163, 52, 101 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -523,10 +515,8 @@ namespace FWNCVIEWLib {
 
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 224, 39, 239, 173, 165, 67, 209, 17, 138, 160, 0, 160, 36, 183, 25, 10 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -624,10 +614,8 @@ namespace FWNCVIEWLib {
 
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 96, 108, 215, 174, 165, 67, 209, 17, 138, 160, 0, 160, 36, 183, 25, 10 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -725,10 +713,8 @@ namespace FWNCVIEWLib {
 
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
             Guid g = new Guid(new byte[] { 64, 174, 125, 182, 159, 67, 209, 17, 139, 125, 0, 96, 151, 163, 52, 101 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
