@@ -229,9 +229,7 @@ namespace FWNCVIEWLib {
             {
                 if (m_ConnectionPoint == null) Init();
                 IFwSetValue4_SinkHelper val = new IFwSetValue4_SinkHelper();
-                int num;
-                m_ConnectionPoint.Advise(val, out num);
-                val.m_dwCookie = num;
+                m_ConnectionPoint.Advise(val, out val.m_dwCookie);
                 val.m_SetValueDelegate = value;
                 m_aEventSinkHelpers.Add(val);
             }
@@ -328,9 +326,7 @@ namespace FWNCVIEWLib {
             {
                 if (m_ConnectionPoint == null) Init();
                 IFwSetValue5_SinkHelper val = new IFwSetValue5_SinkHelper();
-                int num;
-                m_ConnectionPoint.Advise(val, out num);
-                val.m_dwCookie = num;
+                m_ConnectionPoint.Advise(val, out val.m_dwCookie);
                 val.m_SetValueDelegate = value;
                 m_aEventSinkHelpers.Add(val);
             }
@@ -427,9 +423,7 @@ namespace FWNCVIEWLib {
             {
                 if (m_ConnectionPoint == null) Init();
                 IFwSetValue6_SinkHelper val = new IFwSetValue6_SinkHelper();
-                int num;
-                m_ConnectionPoint.Advise(val, out num);
-                val.m_dwCookie = num;
+                m_ConnectionPoint.Advise(val, out val.m_dwCookie);
                 val.m_SetValueDelegate = value;
                 m_aEventSinkHelpers.Add(val);
             }
@@ -526,9 +520,7 @@ namespace FWNCVIEWLib {
             {
                 if (m_ConnectionPoint == null) Init();
                 IFwSetValue1_SinkHelper val = new IFwSetValue1_SinkHelper();
-                int num;
-                m_ConnectionPoint.Advise(val, out num);
-                val.m_dwCookie = num;
+                m_ConnectionPoint.Advise(val, out val.m_dwCookie);
                 val.m_SetValueDelegate = value;
                 m_aEventSinkHelpers.Add(val);
             }
@@ -625,9 +617,7 @@ namespace FWNCVIEWLib {
             {
                 if (m_ConnectionPoint == null) Init();
                 IFwSetValue2_SinkHelper val = new IFwSetValue2_SinkHelper();
-                int num;
-                m_ConnectionPoint.Advise(val, out num);
-                val.m_dwCookie = num;
+                m_ConnectionPoint.Advise(val, out val.m_dwCookie);
                 val.m_SetValueDelegate = value;
                 m_aEventSinkHelpers.Add(val);
             }
@@ -724,9 +714,7 @@ namespace FWNCVIEWLib {
             {
                 if (m_ConnectionPoint == null) Init();
                 IFwSetValue3_SinkHelper val = new IFwSetValue3_SinkHelper();
-                int num;
-                m_ConnectionPoint.Advise(val, out num);
-                val.m_dwCookie = num;
+                m_ConnectionPoint.Advise(val, out val.m_dwCookie);
                 val.m_SetValueDelegate = value;
                 m_aEventSinkHelpers.Add(val);
             }
